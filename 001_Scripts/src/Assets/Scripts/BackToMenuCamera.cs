@@ -7,6 +7,7 @@ public partial class BackToMenuCamera : MonoBehaviour
 	int comw = (Screen.width - 20 - 20)/3;
 	int OpenedLevel;
 	Vector3 Coordinates;
+	public GameObject Player;
 
 	void OnGUI()
 	{

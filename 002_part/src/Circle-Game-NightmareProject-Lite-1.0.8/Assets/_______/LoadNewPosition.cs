@@ -1,6 +1,8 @@
 [System.Serializable]
 public partial class LoadNewPosition : UnityEngine.MonoBehaviour
 {
+    public UnityEngine.GameObject Player;
+
     public virtual void OnLevelWasLoaded()
     {
         if (UnityEngine.PlayerPrefs.HasKey("Активный возврат Lite") && UnityEngine.PlayerPrefs.GetInt("Активный возврат Lite") == 1 && UnityEngine.PlayerPrefs.HasKey("X") && UnityEngine.PlayerPrefs.HasKey("Y") && UnityEngine.PlayerPrefs.HasKey("Z"))
