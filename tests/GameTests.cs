@@ -14,6 +14,7 @@ public class GameTests
 		Input.axes.Clear();
 		Input.acceleration = Vector3.zero;
 		SystemInfo.deviceType = DeviceType.Desktop;
+		Screen.height = 600;
 		start = Program.Start();
 	}
 
@@ -97,6 +98,9 @@ public class GameTests
 	{
 		PlayerPrefs.SetInt( reached, 2 );
 		Play( "click Play", "click Level 2", "keys 1 0", "run 10" );
+		Screen.height = 300;
+		Play( "run 1" );
+		Assert.Equal( 16, GUI.skin.button.fontSize );
 		Vector3 at = Ball();
 		Assert.Equal( "level 0: [Back] [New game] [About game] [Full game]", Play( "click Menu" ) );
 		Assert.StartsWith( "level 2 ", Play( "keys 0 0", "click Back" ) );
