@@ -3,16 +3,14 @@ using UnityEngine;
 
 public partial class BackToMenuCamera : MonoBehaviour
 {
-	int comh;
-	int comw;
 	int OpenedLevel;
 	Vector3 Coordinates;
 	public GameObject Player;
 
 	void OnGUI()
 	{
-		comh = (Screen.height - 20)/14;
-		comw = (Screen.width - 20 - 20)/3;
+		int comh = (Screen.height - 20)/14;
+		int comw = (Screen.width - 20 - 20)/3;
 		GUI.BeginGroup( new Rect( 0, Screen.height - comh, comw/2, Screen.height ) );
 
 		GUI.backgroundColor = Color.Lerp( Color.blue, Color.black, Time.time );
