@@ -1,7 +1,7 @@
 using UnityEngine;
 
 
-public partial class BackToMenuCamera : MonoBehaviour
+public class BackToMenuCamera : MonoBehaviour
 {
 	int OpenedLevel;
 	Vector3 Coordinates;

@@ -1,5 +1,5 @@
 [System.Serializable]
-public partial class LoadNewPosition : UnityEngine.MonoBehaviour
+public class LoadNewPosition : UnityEngine.MonoBehaviour
 {
     public UnityEngine.GameObject Player;
 
