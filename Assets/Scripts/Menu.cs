@@ -128,8 +128,7 @@ public class Menu : MonoBehaviour
 				}
 				if( PlayerPrefs.HasKey("Текущий уровень Lite") )
 				{
-					int tmplvl = PlayerPrefs.GetInt("Текущий уровень Lite");
-					Application.LoadLevel(tmplvl);
+					Application.LoadLevel(PlayerPrefs.GetInt("Текущий уровень Lite"));
 				}
 				else
 				{

@@ -18,8 +18,7 @@ public class Triger1 : MonoBehaviour
 			}
 			else
 			{
-				int reloadlvl = Application.loadedLevel + 1;
-				PlayerPrefs.SetInt("Текущий уровень Lite",reloadlvl);
+				PlayerPrefs.SetInt("Текущий уровень Lite",Application.loadedLevel + 1);
 			}
 
 			Application.LoadLevel( Application.loadedLevel + 1 );
